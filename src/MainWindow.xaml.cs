@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Microsoft.Win32;
 using MetadataExtractor;
@@ -69,6 +70,12 @@ namespace PhotoViewer
             Title = title + " - Photo Viewer";
         }
 
+        private void rotate(double angle)
+        {
+            // Only the view turns; the file on disk is left as it is.
+            image.Source = new TransformedBitmap((BitmapSource)image.Source, new RotateTransform(angle));
+        }
+
         private void toolbarVisibility(bool? b = null)
         {
             // A null argument toggles; true or false forces the state.
@@ -80,6 +87,21 @@ namespace PhotoViewer
         {
 
             toolbarVisibility();
+        }
+
+        private void RotateSx90_Click(object sender, RoutedEventArgs e)
+        {
+            rotate(270);
+        }
+
+        private void RotateDx90_Click(object sender, RoutedEventArgs e)
+        {
+            rotate(90);
+        }
+
+        private void Rotate180_Click(object sender, RoutedEventArgs e)
+        {
+            rotate(180);
         }
 
         private void OpenDir_Click(object sender, RoutedEventArgs e)
