@@ -32,8 +32,7 @@ namespace PhotoViewer
             {
 
             }
-            // If the dialog is cancelled, file stays null and the Open folder and Info buttons
-            // will fail.
+            // If the dialog is cancelled, file stays null and the toolbar stays hidden.
             if(file == null)
             {
                 OpenFileDialog openFileDialog = new OpenFileDialog();
@@ -60,8 +59,8 @@ namespace PhotoViewer
 
         private void setFile(Uri uri)
         {
+            image.Source = new BitmapImage(uri);
             this.file = uri;
-            image.Source = new BitmapImage(file);
             setTitlebar(getName());
         }
 
@@ -86,7 +85,7 @@ namespace PhotoViewer
         private void ImageButton_Click(object sender, RoutedEventArgs e)
         {
 
-            toolbarVisibility();
+            if (file != null) toolbarVisibility();
         }
 
         private void RotateSx90_Click(object sender, RoutedEventArgs e)
