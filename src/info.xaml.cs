@@ -16,15 +16,23 @@ namespace PhotoViewer
             // no usable LocalPath here.
             var info = new FileInfo(file.LocalPath);
             html += $@"<b>Name:</b> {WebUtility.HtmlEncode(info.Name)}<br/><b>Extension:</b> {WebUtility.HtmlEncode(info.Extension)}<br/><b>Created:</b> {info.CreationTime}<br/><b>Modified:</b> {info.LastWriteTime}<br/><b>Accessed:</b> {info.LastAccessTime}<br/>";
-            var directories = MetadataExtractor.ImageMetadataReader.ReadMetadata(file.LocalPath);
-            foreach (var directory in directories)
+            // A format that MetadataExtractor can't read shows its error in place of the tags.
+            try
             {
-                foreach (var tag in directory.Tags)
+                var directories = MetadataExtractor.ImageMetadataReader.ReadMetadata(file.LocalPath);
+                foreach (var directory in directories)
                 {
-                    // Every directory and tag name and description is HTML-encoded, so metadata
-                    // text cannot inject markup into the page.
-                    html += $"<b>{WebUtility.HtmlEncode(directory.Name)}-{WebUtility.HtmlEncode(tag.Name)}:</b> {WebUtility.HtmlEncode(tag.Description)}<br/>";
+                    foreach (var tag in directory.Tags)
+                    {
+                        // Every directory and tag name and description is HTML-encoded, so metadata
+                        // text cannot inject markup into the page.
+                        html += $"<b>{WebUtility.HtmlEncode(directory.Name)}-{WebUtility.HtmlEncode(tag.Name)}:</b> {WebUtility.HtmlEncode(tag.Description)}<br/>";
+                    }
                 }
+            }
+            catch (MetadataExtractor.ImageProcessingException e)
+            {
+                html += $"<b>Metadata:</b> {WebUtility.HtmlEncode(e.Message)}<br/>";
             }
 
             html += "</body></html>";
