@@ -32,12 +32,22 @@ namespace PhotoViewer
             {
 
             }
-            // If the dialog is cancelled, file stays null and the toolbar stays hidden.
+            // If the dialog is cancelled, or the picked file can't be read, file stays null and the
+            // toolbar stays hidden.
             if(file == null)
             {
                 OpenFileDialog openFileDialog = new OpenFileDialog();
                 if (openFileDialog.ShowDialog() == true)
-                    setFile(new Uri(openFileDialog.FileName));
+                {
+                    try
+                    {
+                        setFile(new Uri(openFileDialog.FileName));
+                    }
+                    catch (Exception)
+                    {
+
+                    }
+                }
             }
 
         }
